@@ -1,4 +1,4 @@
-// Ein Test je Job aus JOBS.md: frmMain, wie MainClass es startet, mit seinen eigenen Buttons;
+// Ein Test je Job des Programms: frmMain, wie MainClass es startet, mit seinen eigenen Buttons;
 // die Zeilen der Motoren kommen vom Stand-in FishFaceTX auf der Standardausgabe.
 using System;
 using System.Collections.Generic;
@@ -79,7 +79,7 @@ public class JobTests : IDisposable
   }
 
   [Fact]
-  public void J1_Start()
+  public void Start()
   {
     var f = RunMain(form => form.Dispose());
     Assert.Equal(Titel, f.Text);
@@ -94,7 +94,7 @@ public class JobTests : IDisposable
   }
 
   [Fact]
-  public void J2_AblegenAufPlatz3()
+  public void AblegenAufPlatz3()
   {
     var f = Show();
     var ende = Get<Button>(f, "cmdEnde");
@@ -109,7 +109,7 @@ public class JobTests : IDisposable
   }
 
   [Fact]
-  public void J3_HolenVonPlatz6()
+  public void HolenVonPlatz6()
   {
     var f = Show();
     Get<RadioButton>(f, "rdoHolen").Checked = true;
@@ -121,7 +121,7 @@ public class JobTests : IDisposable
   }
 
   [Fact]
-  public void J4_HaltMitEscUndNochmal()
+  public void HaltMitEscUndNochmal()
   {
     var f = Show();
     bool closed = true;
@@ -138,7 +138,7 @@ public class JobTests : IDisposable
   }
 
   [Fact]
-  public void J5_KeinInterface()
+  public void KeinInterface()
   {
     var f = Show();
     Get<TextBox>(f, "txtCom").Text = "";
@@ -157,7 +157,7 @@ public class JobTests : IDisposable
   }
 
   [Fact]
-  public void J6_Abbrechen()
+  public void Abbrechen()
   {
     bool closed = false;
     RunMain(form => { Get<Button>(form, "cmdEnde").PerformClick(); closed = form.IsDisposed; form.Dispose(); });
